@@ -1,0 +1,20 @@
+namespace GoogleMobileAds.Api
+{
+	/// <summary>
+	/// The screen anchor where a banner is placed.
+	/// </summary>
+	public enum AdPosition
+	{
+		Top,
+		
+		Bottom,
+		
+		TopLeft,
+		
+		TopRight,
+		
+		BottomLeft,
+		
+		BottomRight
+	}
+}

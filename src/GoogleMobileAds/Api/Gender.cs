@@ -1,0 +1,14 @@
+namespace GoogleMobileAds.Api
+{
+	/// <summary>
+	/// Values for a user's gender.
+	/// </summary>
+	public enum Gender
+	{
+		Unknown,
+		
+		Male,
+		
+		Female
+	}
+}

@@ -1,0 +1,141 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves a spawned power-up inward from the edge it appeared on. A tap applies the effect of the
+/// generator's PowerUpID, and a boundary trigger removes it.
+/// </summary>
+public class PowerUpControllerScript : MonoBehaviour
+{
+    private Vector3 PowerUpPosition;
+    // Start is called before the first frame update
+    void Start()
+    {
+        // The spawn position is captured once, and the direction is chosen from it every frame.
+        PowerUpPosition = transform.position;
+        GameObject LeftBoundary = GameObject.Find("LeftBoundary");
+        GameObject RightBoundary = GameObject.Find("RightBoundary");
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Time.timeScale == 0)
+        {
+            return;
+        }
+        //Move power-ups toward the left, right, up or down depending on where they appeared
+        if(PowerUpPosition.x == -2.5f)
+        {
+            MoveRight();
+        }
+        else if(PowerUpPosition.x == 2.5f)
+        {
+            MoveLeft();
+        }
+        else if(PowerUpPosition.y == 3.6f)
+        {
+            MoveDown();
+        }
+        else if(PowerUpPosition.y == -3.6f)
+        {
+            MoveUp();
+        }
+
+        //Mobile android Touch Detection
+        if(Input.touchCount > 0)
+        {
+            Vector2 wp = Input.GetTouch(0).position;
+            if(Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                if(Input.GetTouch(0).tapCount == 1)
+                {
+                    //2D physics
+                    Vector2 touchPos = Camera.main.ScreenToWorldPoint(wp);
+                    RaycastHit2D hitInfo = Physics2D.Raycast(touchPos, Vector2.zero);
+                    if (hitInfo.collider != null && hitInfo.collider.tag == "PowerUp")
+                    {
+                        //Calling of power up effect
+                        PowerUpGeneratorScript myDelegate = FindObjectOfType(typeof(PowerUpGeneratorScript)) as PowerUpGeneratorScript;
+                        EffectRestoreControllerScript myDelegate1 = FindObjectOfType(typeof(EffectRestoreControllerScript)) as EffectRestoreControllerScript;
+                        // kz is the kind of the most recent spawn: 1 slows and 2 freezes. Any
+                        // other value leaves the object in place.
+                        int kz = myDelegate.PowerUpID;
+                        if (kz == 1)
+                        {
+                            PowerUpSlowEffect();
+                            myDelegate1.RestoreEffect();
+                            Destroy(gameObject);
+                        }
+                        else if (kz == 2)
+                        {
+                            PowerUpFreezeEffect();
+                            myDelegate1.RestoreEffect();
+                            Destroy(gameObject);
+                        }
+                    }
+                }
+            }
+        }
+
+       
+    } // end of update
+
+    //Power-ups movement toward left
+    void MoveLeft()
+    {
+        // 0.05 units per frame, not scaled by deltaTime.
+        gameObject.transform.Translate(-0.05f, 0, 0);
+    }
+
+    //Power-ups movement toward right
+    void MoveRight()
+    {
+        gameObject.transform.Translate(0.05f, 0, 0);
+    }
+
+    //Power-ups movement toward up
+    void MoveUp()
+    {
+        gameObject.transform.Translate(0, 0.05f, 0);
+    }
+
+    //Power-ups movement toward down
+    void MoveDown()
+    {
+        gameObject.transform.Translate(0, -0.05f, 0);
+    }
+
+    //If power-ups did not successfully collect by the player, it will disappear when it touch the trigger boundary
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+        // Any of the three boundary tags removes a power-up that was not tapped.
+        if (collision.GetComponent<Collider2D>().tag == "Boundaries")
+        {
+            Destroy(gameObject);
+        }
+        else if (collision.GetComponent<Collider2D>().tag == "upBoundary")
+        {
+            Destroy(gameObject);
+        }
+        else if (collision.GetComponent<Collider2D>().tag == "downBoundary")
+        {
+            Destroy(gameObject);
+        }
+    }
+
+    //Power-up slow will slow the gameobject
+    void PowerUpSlowEffect()
+    {
+        PlayerFlying myDelegate = FindObjectOfType(typeof(PlayerFlying)) as PlayerFlying;
+        // One fifth of the 0.1 set in PlayerFlying.Start.
+        myDelegate.speedMoveBall = 0.02f;
+    }
+
+    //Power-up freeze will stop/freeze the gameobject
+    void PowerUpFreezeEffect()
+    {
+        PlayerFlying myDelegate = FindObjectOfType(typeof(PlayerFlying)) as PlayerFlying;
+        // Zero holds the player where it is, whether climbing or falling.
+        myDelegate.speedMoveBall = 0.0f;
+    }
+} // end of script
