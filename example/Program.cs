@@ -12,9 +12,7 @@ public static class Program
 {
 	public static void Main(string[] args)
 	{
-		MainScene.Register(args.Length > 1 ? int.Parse(args[0]) : 600, args.Length > 1 ? int.Parse(args[1]) : 1000);
-		Application.LoadLevel("main");
-		Host.Frame();
+		Start(args.Length > 1 ? int.Parse(args[0]) : 600, args.Length > 1 ? int.Parse(args[1]) : 1000);
 		Status();
 		string line;
 		while (!Host.quit && (line = Console.ReadLine()) != null)
@@ -25,6 +23,14 @@ public static class Program
 			if (problem != null) Console.WriteLine(problem);
 			else Status();
 		}
+	}
+
+	// Loads the main scene on a screen of width x height pixels and runs its first frame.
+	public static void Start(int width, int height)
+	{
+		MainScene.Register(width, height);
+		Application.LoadLevel("main");
+		Host.Frame();
 	}
 
 	public static string Run(string[] word)
@@ -39,7 +45,7 @@ public static class Program
 			return Tap(new Vector3(x, y));
 		if (word[0] == "tap" && word.Length == 2)
 		{
-			GameObject target = Host.objects.FirstOrDefault(o => o.activeSelf && o.tag == word[1]);
+			GameObject target = Tagged(word[1]);
 			return target == null ? "nothing tagged " + word[1] + " to tap" : Tap(target.transform.position);
 		}
 		if (word[0] == "press" && word.Length == 2)
@@ -84,6 +90,11 @@ public static class Program
 				+ " | congratulation " + (backgrounds.congratulationText.activeSelf ? "shown" : "hidden");
 		}
 		Console.WriteLine(line + " | timeScale " + Time.timeScale.ToString(CultureInfo.InvariantCulture));
+	}
+
+	public static GameObject Tagged(string tag)
+	{
+		return Host.objects.FirstOrDefault(o => o.activeSelf && o.tag == tag);
 	}
 
 	public static T Find<T>() where T : class

@@ -22,13 +22,11 @@ public class GameTests
 
 	static void Load(int width)
 	{
-		MainScene.Register(width, 1000);
-		Application.LoadLevel("main");
-		Host.Frame();
+		Program.Start(width, 1000);
 	}
 
 	static void Do(string command) { Assert.Null(Program.Run(command.Split(' '))); }
-	static GameObject Tagged(string tag) { return Host.objects.FirstOrDefault(o => o.activeSelf && o.tag == tag); }
+	static GameObject Tagged(string tag) { return Program.Tagged(tag); }
 	static int Count(string name) { return Host.objects.Count(o => o.name == name); }
 	static PlayerFlying Player { get { return Program.Find<PlayerFlying>(); } }
 	static string Sprite { get { return Player.GetComponent<SpriteRenderer>().sprite.name; } }

@@ -35,17 +35,19 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.time += Time.deltaTime;
-			foreach (MonoBehaviour b in Components<MonoBehaviour>().Where(b => !b.awoken))
+			// What joins the scene during this frame starts on the next one.
+			List<MonoBehaviour> behaviours = Components<MonoBehaviour>();
+			foreach (MonoBehaviour b in behaviours.Where(b => !b.awoken))
 			{
 				b.awoken = true;
 				Send(b, "Awake");
 			}
-			foreach (MonoBehaviour b in Components<MonoBehaviour>().Where(b => !b.started))
+			foreach (MonoBehaviour b in behaviours.Where(b => !b.started))
 			{
 				b.started = true;
 				Send(b, "Start");
 			}
-			foreach (MonoBehaviour b in Components<MonoBehaviour>().Where(b => b.started))
+			foreach (MonoBehaviour b in behaviours)
 				Send(b, "Update");
 			foreach (Invocation i in invokes.Where(i => i.due <= Time.time).ToList())
 			{
