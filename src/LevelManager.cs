@@ -3,6 +3,9 @@ using UnityEngine;
 
 public class LevelManager: MonoBehaviour
 {
+	// The banner of the last start, destroyed when the scene starts again.
+	private static GoogleMobileAds.Api.BannerView bannerView;
+
 	// Use this for initialization
 	void Start () {
 		// The banner is requested once, when this object starts.
@@ -20,7 +23,10 @@ public class LevelManager: MonoBehaviour
 		
 		
 		// The banner sits at the top of the screen in the standard banner size.
-		GoogleMobileAds.Api.BannerView bannerView = new GoogleMobileAds.Api.BannerView( BANNER_UNIT_ID, GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Top );
+		if(bannerView != null){
+			bannerView.Destroy();
+		}
+		bannerView = new GoogleMobileAds.Api.BannerView( BANNER_UNIT_ID, GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Top );
 		// Create an empty ad request.
 		GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
 		

@@ -2,16 +2,20 @@ using UnityEngine;
 
 /// <summary>
 /// Moves a spawned power-up inward from the edge it appeared on. A tap applies the effect of the
-/// generator's PowerUpID, and a boundary trigger removes it.
+/// generator's PowerUpID at its spawn, and a boundary trigger removes it.
 /// </summary>
 public class PowerUpControllerScript : MonoBehaviour
 {
     private Vector3 PowerUpPosition;
+    private int PowerUpID;
     // Start is called before the first frame update
     void Start()
     {
         // The spawn position is captured once, and the direction is chosen from it every frame.
         PowerUpPosition = transform.position;
+        // The generator records the kind after it spawns this one, before this Start runs.
+        PowerUpGeneratorScript myDelegate = FindObjectOfType(typeof(PowerUpGeneratorScript)) as PowerUpGeneratorScript;
+        PowerUpID = myDelegate.PowerUpID;
         GameObject LeftBoundary = GameObject.Find("LeftBoundary");
         GameObject RightBoundary = GameObject.Find("RightBoundary");
     }
@@ -52,14 +56,13 @@ public class PowerUpControllerScript : MonoBehaviour
                     //2D physics
                     Vector2 touchPos = Camera.main.ScreenToWorldPoint(wp);
                     RaycastHit2D hitInfo = Physics2D.Raycast(touchPos, Vector2.zero);
-                    if (hitInfo.collider != null && hitInfo.collider.tag == "PowerUp")
+                    if (hitInfo.collider != null && hitInfo.collider.tag == "PowerUp" && hitInfo.collider.gameObject == gameObject)
                     {
                         //Calling of power up effect
-                        PowerUpGeneratorScript myDelegate = FindObjectOfType(typeof(PowerUpGeneratorScript)) as PowerUpGeneratorScript;
                         EffectRestoreControllerScript myDelegate1 = FindObjectOfType(typeof(EffectRestoreControllerScript)) as EffectRestoreControllerScript;
-                        // kz is the kind of the most recent spawn: 1 slows and 2 freezes. Any
-                        // other value leaves the object in place.
-                        int kz = myDelegate.PowerUpID;
+                        // kz is this power-up's kind: 1 slows and 2 freezes. Any other value
+                        // leaves the object in place.
+                        int kz = PowerUpID;
                         if (kz == 1)
                         {
                             PowerUpSlowEffect();

@@ -17,7 +17,7 @@ public class TouchEffectControllerScript : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		missingTouch = true;
+		missingTouch = false;
 	}
 
 	// Update is called once per frame
@@ -60,8 +60,7 @@ public class TouchEffectControllerScript : MonoBehaviour
 			}
 
 			// This check runs on every frame that has a touch, including frames outside the Began
-			// phase. Start sets missingTouch to true, so the first touch can show the miss effect
-			// once.
+			// phase. Only a Began touch that hit nothing leaves missingTouch true.
 			if(missingTouch)
 			{
 				Instantiate(TouchEffectRed, Position, Quaternion.identity);

@@ -17,5 +17,10 @@ namespace GoogleMobileAds.Api
 		{
 			client.LoadAd(request);
 		}
+
+		public void Destroy()
+		{
+			client.DestroyBannerView();
+		}
 	}
 }
