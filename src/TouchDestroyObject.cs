@@ -27,7 +27,7 @@ public class TouchDestroyObject : MonoBehaviour {
 							// and must be in the scene, or these calls throw.
 							Manager_Game managerGameScript = FindObjectOfType(typeof(Manager_Game)) as Manager_Game;
 							managerGameScript.score += 1;
-							managerGameScript.ClosestOpponent();
+							managerGameScript.UpdateScore();
 
 							CandyControllerScript candyControllerScript = FindObjectOfType(typeof(CandyControllerScript)) as CandyControllerScript;
 							// candyLive is counted down before Destroy so that it tracks the
