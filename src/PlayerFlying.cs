@@ -90,8 +90,8 @@ public class PlayerFlying : MonoBehaviour
                                 changeSprite = true;
                                 // Each accepted tap spawns an object through
                                 // CandyControllerScript, so one must exist in the scene.
-                                CandyControllerScript myDelegate = FindObjectOfType(typeof(CandyControllerScript)) as CandyControllerScript;
-                                myDelegate.RandomCreateObject();
+                                CandyControllerScript candyControllerScript = FindObjectOfType(typeof(CandyControllerScript)) as CandyControllerScript;
+                                candyControllerScript.RandomCreateObject();
                                 touched = false;
                             }
                         }
@@ -152,8 +152,8 @@ public class PlayerFlying : MonoBehaviour
         }
         if (collision.gameObject.tag == "downBoundary")
         {
-            GameControllerScript myDelegate = FindObjectOfType(typeof(GameControllerScript)) as GameControllerScript;
-            myDelegate.ShowGameOverPanel();
+            GameControllerScript gameControllerScript = FindObjectOfType(typeof(GameControllerScript)) as GameControllerScript;
+            gameControllerScript.ShowGameOverPanel();
             btnResume.SetActive(false);
             btnExit.SetActive(false);
         }

@@ -14,10 +14,8 @@ public class PowerUpControllerScript : MonoBehaviour
         // The spawn position is captured once, and the direction is chosen from it every frame.
         PowerUpPosition = transform.position;
         // The generator records the kind after it spawns this one, before this Start runs.
-        PowerUpGeneratorScript myDelegate = FindObjectOfType(typeof(PowerUpGeneratorScript)) as PowerUpGeneratorScript;
-        PowerUpID = myDelegate.PowerUpID;
-        GameObject LeftBoundary = GameObject.Find("LeftBoundary");
-        GameObject RightBoundary = GameObject.Find("RightBoundary");
+        PowerUpGeneratorScript powerUpGeneratorScript = FindObjectOfType(typeof(PowerUpGeneratorScript)) as PowerUpGeneratorScript;
+        PowerUpID = powerUpGeneratorScript.PowerUpID;
     }
 
     // Update is called once per frame
@@ -48,31 +46,29 @@ public class PowerUpControllerScript : MonoBehaviour
         //Mobile android Touch Detection
         if(Input.touchCount > 0)
         {
-            Vector2 wp = Input.GetTouch(0).position;
             if(Input.GetTouch(0).phase == TouchPhase.Began)
             {
                 if(Input.GetTouch(0).tapCount == 1)
                 {
                     //2D physics
-                    Vector2 touchPos = Camera.main.ScreenToWorldPoint(wp);
+                    Vector2 touchPos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
                     RaycastHit2D hitInfo = Physics2D.Raycast(touchPos, Vector2.zero);
                     if (hitInfo.collider != null && hitInfo.collider.tag == "PowerUp" && hitInfo.collider.gameObject == gameObject)
                     {
                         //Calling of power up effect
-                        EffectRestoreControllerScript myDelegate1 = FindObjectOfType(typeof(EffectRestoreControllerScript)) as EffectRestoreControllerScript;
-                        // kz is this power-up's kind: 1 slows and 2 freezes. Any other value
-                        // leaves the object in place.
-                        int kz = PowerUpID;
-                        if (kz == 1)
+                        EffectRestoreControllerScript effectRestoreControllerScript = FindObjectOfType(typeof(EffectRestoreControllerScript)) as EffectRestoreControllerScript;
+                        // PowerUpID is this power-up's kind: 1 slows and 2 freezes. Any other
+                        // value leaves the object in place.
+                        if (PowerUpID == 1)
                         {
                             PowerUpSlowEffect();
-                            myDelegate1.RestoreEffect();
+                            effectRestoreControllerScript.RestoreEffect();
                             Destroy(gameObject);
                         }
-                        else if (kz == 2)
+                        else if (PowerUpID == 2)
                         {
                             PowerUpFreezeEffect();
-                            myDelegate1.RestoreEffect();
+                            effectRestoreControllerScript.RestoreEffect();
                             Destroy(gameObject);
                         }
                     }
@@ -129,16 +125,16 @@ public class PowerUpControllerScript : MonoBehaviour
     //Power-up slow will slow the gameobject
     void PowerUpSlowEffect()
     {
-        PlayerFlying myDelegate = FindObjectOfType(typeof(PlayerFlying)) as PlayerFlying;
+        PlayerFlying player = FindObjectOfType(typeof(PlayerFlying)) as PlayerFlying;
         // One fifth of the 0.1 set in PlayerFlying.Start.
-        myDelegate.speedMoveBall = 0.02f;
+        player.speedMoveBall = 0.02f;
     }
 
     //Power-up freeze will stop/freeze the gameobject
     void PowerUpFreezeEffect()
     {
-        PlayerFlying myDelegate = FindObjectOfType(typeof(PlayerFlying)) as PlayerFlying;
+        PlayerFlying player = FindObjectOfType(typeof(PlayerFlying)) as PlayerFlying;
         // Zero holds the player where it is, whether climbing or falling.
-        myDelegate.speedMoveBall = 0.0f;
+        player.speedMoveBall = 0.0f;
     }
 } // end of script
