@@ -85,7 +85,7 @@ public class PowerUpGeneratorScript : MonoBehaviour
     //Will randomly call two methods
     void GeneratePowerUp()
     {
-        var vault = new Dictionary<string, System.Action>
+        var powerUpGenerators = new Dictionary<string, System.Action>
         {
             { "1", () => GeneratePowerUpSlow() },
             { "2", () => GeneratePowerUpFreeze() },
@@ -93,6 +93,6 @@ public class PowerUpGeneratorScript : MonoBehaviour
 
         // Gives 1 or 2 with equal chance; its string form is the dictionary key.
         randomNumber = Random.Range(1, 3);
-        vault[randomNumber.ToString()]();
+        powerUpGenerators[randomNumber.ToString()]();
     }
 } // end of script
